@@ -31,7 +31,7 @@ public class FilterTests
     [Fact]
     public void FiltersVariantDataInOrder()
     {
-        var data = new Dictionary<string, object> { ["device"] = "Dev1", ["displayFilter"] = 4u, ["label"] = "Gain" };
+        var data = new[] { KeyValuePair.Create("device", (object)"Dev1"), KeyValuePair.Create("displayFilter", (object)4u), KeyValuePair.Create("label", (object)"Gain") };
         Assert.Equal("[mxlcFilterByDevice, Dev1], [mxlcAllowFilterByDevice, True], [mxlcShowAdvanced, False], [label, Gain]",
             string.Join(", ", Filter.FilterVariantData(new BasicObjectConversionContext(), data)));
     }
