@@ -73,8 +73,8 @@ namespace NationalInstruments.MXLC.Conversion
                             // The boxed value must be a uint; an int or other boxed type throws
                             // InvalidCastException here. One input entry yields two boolean
                             // entries.
-                            yield return new KeyValuePair<string, object>(AllowFilterByDeviceKey, ((((uint)attribute.Value) & _filterOnDeviceMask) != 0));
-                            yield return new KeyValuePair<string, object>(ShowAdvancedKey, ((((uint)attribute.Value) & _advancedTerminalsMask) != 0));
+                            yield return new KeyValuePair<string, object>(AllowFilterByDeviceKey, ((uint)attribute.Value & _filterOnDeviceMask) != 0);
+                            yield return new KeyValuePair<string, object>(ShowAdvancedKey, ((uint)attribute.Value & _advancedTerminalsMask) != 0);
                             break;
                         }
                     default:
